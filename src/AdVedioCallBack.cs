@@ -213,8 +213,8 @@ public class AdVedioCallBack : MonoBehaviour {
 		if (goldControl != null) {
 			goldControl.sumacoins (goldCount,true);
 		} else {
-			int money = SaveLoadData.loadInt ("money", 0) + goldCount;
-			SaveLoadData.saveInt ("money", money,true);
+			int gold = SaveLoadData.loadInt ("gold", 0) + goldCount;
+			SaveLoadData.saveInt ("gold", gold,true);
 		}
 	}
 
@@ -264,9 +264,7 @@ public class AdVedioCallBack : MonoBehaviour {
 		}else if (count == 3) {
 			Evledex4Unity.Instance.Toast("Watch 1 more Video To\nGet the M24");
 		}else if (count == 4) {
-			// The return skips the counter increment and the icon refresh.
 			giveGift(6);
-			return;
 		}else if (count == 5) {
 			Evledex4Unity.Instance.Toast("Watch 9 more Video To\nGet the M6 ELITE");
 		}else if (count == 6) {
