@@ -37,7 +37,7 @@ namespace UnityEngine
 		public static float realtimeSinceStartup { get; internal set; }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began }
 
 	public struct Vector2
 	{
