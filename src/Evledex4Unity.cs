@@ -6,7 +6,7 @@ using System;
 /// </summary>
 public class Evledex4Unity 
 {
-	private readonly string AdndroidAdPackageName = "com.oldsdkcallsep.UnityCallOldSep";
+	private readonly string AndroidAdClassName = "com.oldsdkcallsep.UnityCallOldSep";
 	private readonly string UnityPlayerName = "com.unity3d.player.UnityPlayer";
     private readonly string AndroidPayClassName = "paycom.paysepold.PayCallOldSep";
 
@@ -40,7 +40,7 @@ public class Evledex4Unity
         isDebugMode = false;
 		lastVideoLongTime = -120.0f;
 		if (mAndroidAdClass == null)
-			mAndroidAdClass = new AndroidJavaClass (AdndroidAdPackageName);
+			mAndroidAdClass = new AndroidJavaClass (AndroidAdClassName);
 		if (mAndroidPayClass == null)
 			mAndroidPayClass = new AndroidJavaClass (AndroidPayClassName);
 		if (mActivity == null)
