@@ -217,8 +217,7 @@ public class Evledex4Unity
     public long getFakeServerTime()
     {
         System.DateTime dtStart = new System.DateTime(1970, 1, 1);   
-        long lTime = (System.DateTime.Now.Ticks - dtStart.Ticks) / 10000000;
-        return lTime;
+        return (System.DateTime.Now.Ticks - dtStart.Ticks) / TimeSpan.TicksPerSecond;
     }
 
     public void Toast(string msg)
@@ -229,8 +228,7 @@ public class Evledex4Unity
 
 	public void ShowVideoRewardDlg(int gold)
 	{
-		String res = String.Format ("Congratulations! Get a double rewards, Gold: {0}", gold);
-		Toast (res);
+		Toast (String.Format ("Congratulations! Get a double rewards, Gold: {0}", gold));
 	}
 
 	public void ShowVideoIcon(string imgName, string position, int x, int y, int w,  int h, bool animation)
