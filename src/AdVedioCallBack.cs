@@ -55,8 +55,8 @@ public class AdVedioCallBack : MonoBehaviour {
 		}
 	}
 		
-	IEnumerator delayNomal(string index){
-		Debug.Log ("+++ Ready To Show Nomal Delay");
+	IEnumerator delayNormal(string index){
+		Debug.Log ("+++ Ready To Show Normal Delay");
 		yield return new WaitForSeconds (normalDelay);
 		Evledex4Unity.Instance.AndroidFullAd (index);
 	}
@@ -70,7 +70,7 @@ public class AdVedioCallBack : MonoBehaviour {
 	public void showDelayFull(string index){
 		// The coroutine is started by name so the string index can be passed as its single
 		// argument.
-		StartCoroutine("delayNomal",index);
+		StartCoroutine("delayNormal",index);
 	}
 
 	public void showDelayOver(){
